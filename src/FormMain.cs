@@ -684,7 +684,7 @@ namespace WeldeRex
             }
             // The launch counter is kept in settings and in the field. When the stored value has
             // reached int.MaxValue, both are reset to 0, so the wrapped sum is never kept. A
-            // startCount of 0 is also what allows the tray balloon in
+            // startCount of 1, the first launch, is also what allows the tray balloon in
             // TestWindowStateChanged_Event.
             int num = settings.startCount + 1;
             this.startCount = num;
@@ -1439,8 +1439,8 @@ namespace WeldeRex
             if (this.WindowState == FormWindowState.Minimized)
             {
                 this.ShowInTaskbar = false;
-                // The balloon appears only when the launch counter is 0.
-                if (this.startCount == 0)
+                // The balloon appears only on the first launch, when the launch counter is 1.
+                if (this.startCount == 1)
                 {
                     if (Module1.language == Languages.English)
                     {

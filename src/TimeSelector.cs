@@ -165,6 +165,7 @@ namespace WeldeRex
             this.textBox_seconds.TextChanged += new System.EventHandler(this.ValidateTextBox_event_TextChanged);
             this.textBox_seconds.Leave += new System.EventHandler(this.Validate_textBox_event_Leave);
             this.textBox_seconds.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_key_Press);
+            this.textBox_seconds.Click += new System.EventHandler(this.TextBoxesSetSelected_event_Click);
             // 
             // textBox_minutes
             // 
@@ -177,6 +178,7 @@ namespace WeldeRex
             this.textBox_minutes.TextChanged += new System.EventHandler(this.ValidateTextBox_event_TextChanged);
             this.textBox_minutes.Leave += new System.EventHandler(this.Validate_textBox_event_Leave);
             this.textBox_minutes.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_key_Press);
+            this.textBox_minutes.Click += new System.EventHandler(this.TextBoxesSetSelected_event_Click);
             // 
             // textBox_hours
             // 
@@ -189,6 +191,7 @@ namespace WeldeRex
             this.textBox_hours.TextChanged += new System.EventHandler(this.ValidateTextBox_event_TextChanged);
             this.textBox_hours.Leave += new System.EventHandler(this.Validate_textBox_event_Leave);
             this.textBox_hours.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox_key_Press);
+            this.textBox_hours.Click += new System.EventHandler(this.TextBoxesSetSelected_event_Click);
             // 
             // label_sep2
             // 
