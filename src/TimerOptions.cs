@@ -1045,9 +1045,9 @@ namespace WeldeRex
 			this.textBox_TimerName.Text = timerSettings.timerName;
 			this.alarmOnActionsList.Items.Clear();
 			this.alarmOnActionsList.Items.AddRange(AlarmOn.GetAlarmOnActionsList());
-			// The stored index must lie within the action list just added, or setting
-			// SelectedIndex throws.
-			this.alarmOnActionsList.SelectedIndex = timerSettings.alarmOnAction;
+			// A stored index outside the action list just added falls back to playing music, as
+			// it does in the main form, since setting SelectedIndex to it would throw.
+			this.alarmOnActionsList.SelectedIndex = (timerSettings.alarmOnAction >= 0 && timerSettings.alarmOnAction < this.alarmOnActionsList.Items.Count) ? timerSettings.alarmOnAction : AlarmOn.PlayMusic;
 			this.languageList.Items.Clear();
 			this.languageList.Items.AddRange(Languages.GetLanguagesList());
 			// The stored language index must follow the same order as
@@ -1357,14 +1357,24 @@ namespace WeldeRex
 		private void ValidateTextBoxesTextChanged()
 		{
 			int num = 0;
-			// Parsing relies on the key filter admitting only digits into these boxes.
-			if (!string.IsNullOrEmpty(this.textBox_hours.Text) && int.Parse(this.textBox_hours.Text) != 0)
+			// The key filter lets the delete character through and the context menu pastes any
+			// text, so a box that holds something other than a number is reset to "00".
+			int num1;
+			if (!int.TryParse(this.textBox_hours.Text, out num1) && !string.IsNullOrEmpty(this.textBox_hours.Text))
+			{
+				this.textBox_hours.Text = "00";
+			}
+			if (num1 != 0)
 			{
 				num = 1;
 			}
 			if (!string.IsNullOrEmpty(this.textBox_minutes.Text))
 			{
-				int num2 = int.Parse(this.textBox_minutes.Text);
+				int num2;
+				if (!int.TryParse(this.textBox_minutes.Text, out num2))
+				{
+					this.textBox_minutes.Text = "00";
+				}
 				if (num2 != 0)
 				{
 					num++;
@@ -1378,7 +1388,11 @@ namespace WeldeRex
 			}
 			if (!string.IsNullOrEmpty(this.textBox_seconds.Text))
 			{
-				int num3 = int.Parse(this.textBox_seconds.Text);
+				int num3;
+				if (!int.TryParse(this.textBox_seconds.Text, out num3))
+				{
+					this.textBox_seconds.Text = "00";
+				}
 				if (num3 != 0)
 				{
 					num++;

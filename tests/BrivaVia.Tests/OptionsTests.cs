@@ -90,6 +90,9 @@ namespace BrivaVia.Tests
                 Assert.True(tick.Visible);
                 Ui.Get<TextBox>(options, "textBox_seconds").Text = "61";
                 Assert.Equal("59", Ui.Get<TextBox>(options, "textBox_seconds").Text);
+                // Pasted letters or the delete character the key filter admits.
+                minutes.Text = "a\u007f";
+                Assert.Equal("00", minutes.Text);
             }
         }
 
