@@ -711,7 +711,10 @@ namespace WeldeRex
                     // The image is scaled to the label's current size. A later change to the font
                     // or size does not rescale it.
                     Size size = this.display.Size;
-                    image = new Bitmap(Image.FromFile(imagePath), size);
+                    using (Image source = Image.FromFile(imagePath))
+                    {
+                        image = new Bitmap(source, size);
+                    }
                 }
                 catch (OutOfMemoryException exception)
                 {
@@ -900,8 +903,8 @@ namespace WeldeRex
             if (Module1.language == Languages.English)
             {
                 // "R" is the RFC 1123 pattern, and it is always formatted in the invariant
-                // culture.
-                this.menuItem_timestampDisplay.Text = "Timestamp: " + this.timeStamp.ToString("R");
+                // culture. It labels the time GMT without converting it, so UTC is passed.
+                this.menuItem_timestampDisplay.Text = "Timestamp: " + this.timeStamp.ToUniversalTime().ToString("R");
             }
             else if (Module1.language == Languages.ChineseSimplified)
             {
@@ -1004,7 +1007,7 @@ namespace WeldeRex
             }
             else
             {
-                this.menuItem_PlayMusic.Checked = true;
+                this.alarmOnAction = AlarmOn.PlayMusic;
                 this.menuItem_PlayMusic.Checked = true;
                 this.menuBarPlayMusic.Checked = true;
                 this.menuBarAlarmOnAction.Image = this.imagePlayMusic;
@@ -1158,12 +1161,17 @@ namespace WeldeRex
             {
                 this.countdownSeconds = this.timeSelector.GetTotalSeconds();
                 this.UpdateTimeStamp();
-                // A total of 0 seconds only updates the value. The timer is not started, and the
-                // display keeps its old text until the next tick.
+                // A total of 0 seconds only updates the value. The timer is not started, a running
+                // one is stopped so that no tick runs the alarm, and the display keeps its old text.
                 if (this.countdownSeconds != 0)
                 {
                     this.timer.Start();
                     this.menuItem_StopCountdown.Checked = false;
+                }
+                else
+                {
+                    this.timer.Stop();
+                    this.menuItem_StopCountdown.Checked = true;
                 }
                 if (this.WindowState != FormWindowState.Normal)
                 {

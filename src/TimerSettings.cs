@@ -209,8 +209,15 @@ namespace WeldeRex
             stopwatchFontColor = new XmlColor(Color.Blue);
             timerBackColor = new XmlColor(Color.Thistle);
             stopwatchBackColor = new XmlColor(Color.Thistle);
-            timerFont = new XmlFont(new Font("Times New Roman", 39.75F, FontStyle.Bold, GraphicsUnit.Point));
-            stopwatchFont = new XmlFont(new Font("Times New Roman", 20.25F, FontStyle.Bold, GraphicsUnit.Point));
+            // XmlFont copies the font's fields, so each font is released at once.
+            using (Font font = new Font("Times New Roman", 39.75F, FontStyle.Bold, GraphicsUnit.Point))
+            {
+                timerFont = new XmlFont(font);
+            }
+            using (Font font = new Font("Times New Roman", 20.25F, FontStyle.Bold, GraphicsUnit.Point))
+            {
+                stopwatchFont = new XmlFont(font);
+            }
             musicPath = null;
             timerBackImagePath = null;
             stopwatchBackImagePath = null;
@@ -227,7 +234,7 @@ namespace WeldeRex
             {
                 string resultMsg = null;
                 InvalidOperationException e = null;
-                IOException ioe = null;
+                Exception ioe = null;
                 FileStream fs = null;
                 XmlSerializer xs = null;
 
@@ -255,7 +262,7 @@ namespace WeldeRex
                     }
                     fs.Close();
                 }
-                catch (IOException ioe1)
+                catch (Exception ioe1) when (ioe1 is IOException || ioe1 is UnauthorizedAccessException)
                 {
                     ioe = ioe1;
                     string msgTemp = ioe.Message;
