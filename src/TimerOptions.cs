@@ -1359,8 +1359,8 @@ namespace WeldeRex
 			int num = 0;
 			// The key filter lets the delete character through and the context menu pastes any
 			// text, so a box that holds something other than a number is reset to "00".
-			int num1;
-			if (!int.TryParse(this.textBox_hours.Text, out num1) && !string.IsNullOrEmpty(this.textBox_hours.Text))
+			int num1 = 0;
+			if (!string.IsNullOrEmpty(this.textBox_hours.Text) && !int.TryParse(this.textBox_hours.Text, out num1))
 			{
 				this.textBox_hours.Text = "00";
 			}
